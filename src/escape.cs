@@ -1,0 +1,19 @@
+using UnityEngine;
+using System;
+
+
+[System.Serializable()]
+public class escape : MonoBehaviour{
+    public void Update () {
+     
+            bool Check1 = true;
+ 
+            // Escape quits on the frame it is pressed. This is ignored in the editor.
+            if (Input.GetKeyDown(KeyCode.Escape) == Check1) {
+                Application.Quit();
+            }
+     }
+     
+     
+ 
+ }
