@@ -7,13 +7,13 @@ public class FlashlightEnabler : MonoBehaviour
 {
     public Light Flashlight;     
      /// <summary>
-     /// The parameter hides the field, so Flickeringlight is looked up on the entering collider's
+     /// The parameter hides the field, so flickeringlight is looked up on the entering collider's
      /// object.
      /// </summary>
      public void OnTriggerEnter (Collider Flashlight) 
          {
              bool flick = true;
-             ((Behaviour)Flashlight.GetComponent("Flickeringlight")).enabled = flick;
+             ((Behaviour)Flashlight.GetComponent("flickeringlight")).enabled = flick;
       
             
          }
@@ -23,7 +23,7 @@ public class FlashlightEnabler : MonoBehaviour
  
          public void Main () {
              bool flick = false;
-             ((Behaviour)Flashlight.GetComponent("Flickeringlight")).enabled = flick;
+             ((Behaviour)Flashlight.GetComponent("flickeringlight")).enabled = flick;
  
  
          }
