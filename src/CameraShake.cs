@@ -47,8 +47,11 @@ public class CameraShake : MonoBehaviour{
     }
  
     public void Shake(){
+       // The origin is taken only while no shake runs, so the offsets don't pile up.
+       if(shake_intensity <= 0){
        originPosition = transform.position;
        originRotation = transform.rotation;
+       }
        // Each call resets to full strength. At 0.002 per frame, 0.3 decays to zero in 150 updates.
        shake_intensity = .3f;
        shake_decay = 0.002f;

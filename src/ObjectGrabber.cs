@@ -37,6 +37,7 @@ public class ObjectGrabber : MonoBehaviour
               target = hit.transform;
             }
         }
+     	}
       
         Rigidbody body = null;
          
@@ -58,6 +59,5 @@ public class ObjectGrabber : MonoBehaviour
              target.transform.parent = null;
              target = null;
            }
-     	}
 	   }
   }

@@ -84,7 +84,7 @@ public class SlenderAI : MonoBehaviour
     if(canSee == true)
     {
         // While the player is seen, the enemy heads for the waypoint nearest the player. Picking
-        // the same one again sets isMoving false.
+        // the same one again keeps it moving.
         Transform sus = FindFollowPath();
         if(lastTarget != sus.gameObject)
         { 
@@ -93,7 +93,7 @@ public class SlenderAI : MonoBehaviour
         }
         else
         {
-          isMoving = false;
+          isMoving = true;
         }
     }
 

@@ -12,16 +12,18 @@ public int angleClose;
    
    public AudioClip pickup;
    public GameObject doorsound;
+   private bool played;
    
     
      public void OnTriggerStay(Collider other)
         {
            
            // The door rotates while something stays inside, until local y reaches angleOpen. The
-           // clip replays on every step.
+           // clip plays on the first step only.
            if (ba.transform.localEulerAngles.y < angleOpen) {
  				ba.transform.Rotate(Vector3.up * Time.deltaTime * speedOpen);
- 				AudioSource.PlayClipAtPoint(pickup, doorsound.transform.position);
+ 				if (!played) AudioSource.PlayClipAtPoint(pickup, doorsound.transform.position);
+ 				played = true;
  
    					}
 		}

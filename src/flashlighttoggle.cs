@@ -60,9 +60,9 @@ public void Update()
     //When the f key is pressed, play the ToggleFlashlightsound and the togglelight functions
     if(Input.GetKeyUp(KeyCode.F))
     {
-        // Both calls read the state before LightOn flips below, so they see the old value.
-        ToggleFlashLightSound();
+        // ToggleLight reads LightOn before it flips below, and the sound then follows the new state.
         ToggleLight();
+        ToggleFlashLightSound();
       
       //If LightOn is not true make it set it the LightOn to true if Battery's Life is not less than 0
         if (LightOn == true)

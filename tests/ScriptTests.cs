@@ -77,7 +77,7 @@ public class ScriptTests
     public void FlashlightDrainsTogglesWithFAndGoesOutWhenEmpty()
     {
         var torch = Make("Flashlight").AddComponent<flashlighttoggle>();
-        torch.soundTurnOn = new AudioClip { name = "on" };
+        torch.soundTurnOff = new AudioClip { name = "off" };
         var light = torch.gameObject.AddComponent<Light>();
         Frames(10);
         Assert.Equal(2 - 0.1f * 10 * Time.deltaTime, torch.BatteryLife, 4);
@@ -91,7 +91,7 @@ public class ScriptTests
         Assert.False(torch.LightOn);
         Assert.False(light.enabled);
         Assert.True(torch.audio.isPlaying);
-        Assert.Equal("on", torch.audio.clip.name);
+        Assert.Equal("off", torch.audio.clip.name);
         Frames(5);
         Assert.Equal(battery, torch.BatteryLife);
 
@@ -175,6 +175,8 @@ public class ScriptTests
         Frames(1);
         Assert.All(enemies, ai => Assert.Equal(sees, ai.canSee));
         if (sees) Assert.All(enemies, ai => Assert.Equal("Waypoint near", ai.targetWaypoint.name));
+        Frames(1);
+        Assert.All(enemies, ai => Assert.True(ai.isMoving));
     }
 
     [Fact]
@@ -197,10 +199,12 @@ public class ScriptTests
         var shake = camera.AddComponent<CameraShake>();
         shake.MainCamera = camera;
         shake.Enemy = Make("Enemy", 20);
-        if (ahead != null) Make(ahead, 4).AddComponent<Collider>();
+        if (ahead != null) Make(ahead, 4).AddComponent<Collider>().radius = 2;
         Frames(1);
         Assert.Equal(intensity, shake.shake_intensity, 4);
         Assert.Equal(intensity > 0, camera.transform.position.sqrMagnitude > 0);
+        Frames(1);
+        Assert.Equal(0, shake.originPosition.sqrMagnitude);
     }
 
     [Fact]
@@ -276,6 +280,7 @@ public class ScriptTests
         Assert.True(GameObject.Find("One shot audio").audio.isPlaying);
         for (int i = 0; i < 20; i++) door.gameObject.SendMessage("OnTriggerStay", player);
         Assert.Equal(5, door.ba.localEulerAngles.y, 0);
+        Assert.Single(UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)));
     }
 
     [Theory]
@@ -299,6 +304,7 @@ public class ScriptTests
         Assert.Equal(grabbed ? grabber.empty : null, crate.transform.parent);
         if (!grabbed) return;
         Assert.Equal(3.5f, grabber.empty.position.z, 3);
+        Input.mousePosition = new Vector3();
         Input.held.Clear();
         Frames(1);
         Assert.False(body.isKinematic);
