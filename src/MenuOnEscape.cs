@@ -6,10 +6,8 @@ using System;
 public class MenuOnEscape : MonoBehaviour{
     public void Update () {
      
-            bool Check1 = true;
- 
             // GetKeyDown is true only on the frame Escape is pressed.
-            if (Input.GetKeyDown(KeyCode.Escape) == Check1) {
+            if (Input.GetKeyDown(KeyCode.Escape)) {
                 Application.LoadLevel("Main Menu");
             }
      }

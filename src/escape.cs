@@ -6,10 +6,8 @@ using System;
 public class escape : MonoBehaviour{
     public void Update () {
      
-            bool Check1 = true;
- 
             // Escape quits on the frame it is pressed. This is ignored in the editor.
-            if (Input.GetKeyDown(KeyCode.Escape) == Check1) {
+            if (Input.GetKeyDown(KeyCode.Escape)) {
                 Application.Quit();
             }
      }
