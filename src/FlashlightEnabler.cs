@@ -7,13 +7,11 @@ public class FlashlightEnabler : MonoBehaviour
 {
     public Light Flashlight;     
      /// <summary>
-     /// The parameter hides the field, so flickeringlight is looked up on the entering collider's
-     /// object.
+     /// flickeringlight is looked up on the entering collider's object, not on the Flashlight field.
      /// </summary>
-     public void OnTriggerEnter (Collider Flashlight) 
+     public void OnTriggerEnter (Collider other) 
          {
-             bool flick = true;
-             ((Behaviour)Flashlight.GetComponent("flickeringlight")).enabled = flick;
+             ((Behaviour)other.GetComponent("flickeringlight")).enabled = true;
       
             
          }
@@ -22,8 +20,7 @@ public class FlashlightEnabler : MonoBehaviour
  
  
          public void Main () {
-             bool flick = false;
-             ((Behaviour)Flashlight.GetComponent("flickeringlight")).enabled = flick;
+             ((Behaviour)Flashlight.GetComponent("flickeringlight")).enabled = false;
  
  
          }
