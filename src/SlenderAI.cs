@@ -85,11 +85,11 @@ public class SlenderAI : MonoBehaviour
     {
         // While the player is seen, the enemy heads for the waypoint nearest the player. Picking
         // the same one again keeps it moving.
-        Transform sus = FindFollowPath();
-        if(lastTarget != sus.gameObject)
+        Transform closestWaypoint = FindFollowPath();
+        if(lastTarget != closestWaypoint.gameObject)
         { 
-          targetWaypoint = sus.gameObject;
-          lastTarget = sus.gameObject;
+          targetWaypoint = closestWaypoint.gameObject;
+          lastTarget = closestWaypoint.gameObject;
         }
         else
         {
@@ -102,9 +102,9 @@ public class SlenderAI : MonoBehaviour
   public void FindRoamPath ()
   {
     isMoving = true;
-    // Integer Random.Range already excludes Length, giving 0 to Length-1. Repeating lastTarget
+    // Integer Random.Range excludes Length, giving 0 to Length-1. Repeating lastTarget
     // halts movement.
-    int SelectWaypoint = (int)Mathf.Floor(Random.Range(0,wayPoints.Length));
+    int SelectWaypoint = Random.Range(0,wayPoints.Length);
     if(lastTarget != wayPoints[SelectWaypoint])
     {
       targetWaypoint = wayPoints[SelectWaypoint];
@@ -138,7 +138,7 @@ public class SlenderAI : MonoBehaviour
   public void Teleport ()
   {
 
-    int SelectWaypoint = (int)Mathf.Floor(Random.Range(0,wayPoints.Length));
+    int SelectWaypoint = Random.Range(0,wayPoints.Length);
     targetWaypoint = wayPoints[SelectWaypoint];
     // The enemy is placed directly on a random waypoint, with no regard to where the player is.
     transform.position = wayPoints[SelectWaypoint].transform.position;

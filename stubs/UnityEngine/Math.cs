@@ -128,7 +128,6 @@ namespace UnityEngine
     public static class Mathf
     {
         public const float Infinity = float.PositiveInfinity;
-        public static float Floor(float f) => MathF.Floor(f);
     }
 
     public static class Random
