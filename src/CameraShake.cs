@@ -21,7 +21,6 @@ public class CameraShake : MonoBehaviour{
     }
 
     public void Update(){
-        Vector3 direction2 = (Enemy.transform.position - MainCamera.transform.position).normalized;
         RaycastHit hit;
  
         // Shaking runs only while something lies within colDist straight ahead. Any hit other than
