@@ -12,22 +12,22 @@ public class PlayerSpawner : MonoBehaviour
        public GameObject Player;
            
            public void Start() {
-               // Integer Random.Range excludes its max, so spawN is 0 to 4, one value for each of
-               // the five spawn points.
-               int spawN = Random.Range(0, 5);
-               if(spawN == 0)
+               // Integer Random.Range excludes its max, so spawnIndex is 0 to 4, one value for each
+               // of the five spawn points.
+               int spawnIndex = Random.Range(0, 5);
+               if(spawnIndex == 0)
                Player.transform.position = spawn1.position;
                
-               if(spawN == 1)
+               if(spawnIndex == 1)
                Player.transform.position = spawn2.position;
                
-               if(spawN == 2)  
+               if(spawnIndex == 2)  
                Player.transform.position = spawn3.position;
                
-               if(spawN == 3)
+               if(spawnIndex == 3)
                Player.transform.position = spawn4.position;
                
-               if(spawN == 4) 
+               if(spawnIndex == 4) 
                Player.transform.position = spawn5.position;
             }
  }
