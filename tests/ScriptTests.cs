@@ -198,7 +198,6 @@ public class ScriptTests
         var camera = Make("Camera");
         var shake = camera.AddComponent<CameraShake>();
         shake.MainCamera = camera;
-        shake.Enemy = Make("Enemy", 20);
         if (ahead != null) Make(ahead, 4).AddComponent<Collider>().radius = 2;
         Frames(1);
         Assert.Equal(intensity, shake.shake_intensity, 4);
